@@ -1,5 +1,3 @@
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Random = UnityEngine.Random;
 
