@@ -29,7 +29,7 @@ public static class Program
 	public static void Build (string store)
 	{
 		var appstore = (AppStores)Enum.Parse(typeof(AppStores), store);
-		var grass = new GameObject("FrontGrass");
+		var grass = new GameObject("FrontGrassScript");
 		grass.AddComponent<FrontGrassScript>();
 		// The locked notice that Resources.Load serves: a blank placeholder.
 		new GameObject("LevelLocked");
