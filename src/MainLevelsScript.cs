@@ -417,8 +417,6 @@ public class MainLevelsScript : MonoBehaviour
 		  	 	Instantiate(levelLocked, new Vector3(0,0,-10), Quaternion.identity);
 			 
 			}
-			else 
-		  	Instantiate(levelLocked, new Vector3(0,0,-10), Quaternion.identity);
 			
 			
 

@@ -29,7 +29,8 @@ public class LevelMenuTests : GameTest
 			PlayerPrefs.SetInt("mainLevelUnlocked", level + 22);
 			Do("scene acc_levelsScene", "wait 0.02");
 			Assert.DoesNotContain(Do("tap Level" + level), line => line.StartsWith("LoadLevel"));
-			Assert.NotNull(GameObject.Find("LevelLocked(Clone)"));
+			Do("tap LevelLocked(Clone)");
+			Assert.Single(GameObject.FindObjectsOfType<GameObject>(), shown => shown.name == "LevelLocked(Clone)");
 			PlayerPrefs.SetInt("mainLevelUnlocked", level + 23);
 			Assert.Contains("LoadLevel Level" + (level - 1), Do("scene acc_levelsScene", "wait 0.02", "tap Level" + level));
 		}
